@@ -1,0 +1,24 @@
+using System;
+[Serializable]
+public partial class Settings : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GUISkin MenuSkin;
+    public UnityEngine.Texture2D Season_01;
+    public float Season_01Width = 100;
+    public float Season_01Height = 100;
+    public UnityEngine.Texture2D Season_02;
+    public float Season_02Width = 100;
+    public float Season_02Height = 100;
+    public virtual void OnGUI()
+    {
+        UnityEngine.GUI.skin = MenuSkin;
+        // Factor 0 pins the button to the left edge whatever its width, and vertically it sits at
+        // 0.15 of the free height.
+        if (UnityEngine.GUI.Button(
+            new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0, (UnityEngine.Screen.height - Season_01Height) * 0.15f, Season_01Width, Season_01Height),
+            ((UnityEngine.Texture)(Season_01))))
+        {
+            UnityEngine.Application.LoadLevel("Settings");
+        }
+    }
+}
