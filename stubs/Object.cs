@@ -39,13 +39,7 @@ namespace UnityEngine
 			List<T> found = new List<T>();
 			foreach(GameObject go in Host.Scene.ToArray())
 			{
-				foreach(Component component in go.Components)
-				{
-					if(component is T)
-					{
-						found.Add((T)(object)component);
-					}
-				}
+				found.AddRange(go.GetComponents<T>());
 			}
 			return found.ToArray();
 		}
@@ -111,26 +105,27 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T[] GetComponentsInChildren<T>()
+		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
-			Collect(transform, found);
-			return found.ToArray();
-		}
-
-		private static void Collect<T>(Transform node, List<T> found)
-		{
-			foreach(Component component in node.gameObject.Components)
+			foreach(Component component in Components)
 			{
 				if(component is T)
 				{
 					found.Add((T)(object)component);
 				}
 			}
-			foreach(Transform child in node)
+			return found.ToArray();
+		}
+
+		public T[] GetComponentsInChildren<T>()
+		{
+			List<T> found = new List<T>(GetComponents<T>());
+			foreach(Transform child in transform)
 			{
-				Collect(child, found);
+				found.AddRange(child.gameObject.GetComponentsInChildren<T>());
 			}
+			return found.ToArray();
 		}
 
 		internal override void OnDestroyed()

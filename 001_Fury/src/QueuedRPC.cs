@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Action = Fury.General.Action;
+using Commander = Fury.Behaviors.Commander;
 
 namespace Fury
 {

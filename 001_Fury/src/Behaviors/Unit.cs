@@ -202,7 +202,7 @@ namespace Fury.Behaviors
 			if(ability != null)
 			{
 				//Any ability state other than idle counts as casting
-				if(ability.State != AbilityController.States.Idle)
+				if(ability.State != AbilityController.States.NotInUse)
 				{
 					this.State = UnitStates.CastingAbility;
 				}

@@ -5,6 +5,7 @@ using Fury.Behaviors;
 using Fury.Database;
 
 using RT = Fury.Database.Status;
+using Unit = Fury.Behaviors.Unit;
 
 namespace Fury.Controllers
 {

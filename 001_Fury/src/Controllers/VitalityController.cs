@@ -3,6 +3,7 @@ using System;
 using Fury.General;
 using Fury.Behaviors;
 using Fury.Database;
+using Unit = Fury.Behaviors.Unit;
 
 namespace Fury.Controllers
 {
