@@ -110,7 +110,7 @@ namespace Fury.Behaviors
 		private void Update() 
 		{
 			//Only run if we are pushing into the grid proper
-			if(State == UnitStates.Idle)
+			if(State == UnitStates.UnloadedOrEditor)
 			{
 				//Radius and weapon range may change through animation curving
 				if(Properties != null)
