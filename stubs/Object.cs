@@ -10,8 +10,14 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool Destroyed;
+		private string Name;
 
-		public string name { get; set; }
+		// A component goes by its GameObject's name.
+		public string name
+		{
+			get { return this is Component ? ((Component)this).gameObject.Name : Name; }
+			set { if(this is Component) ((Component)this).gameObject.Name = value; else Name = value; }
+		}
 		public HideFlags hideFlags { get; set; }
 
 		// The engine destroys at the end of the frame; here it is at once.
