@@ -1,6 +1,4 @@
 using UnityEngine;
-using System;
-using System.Reflection;
 
 namespace Fury.Behaviors
 {

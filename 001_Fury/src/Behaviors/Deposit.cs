@@ -1,9 +1,6 @@
 using UnityEngine;
-using System;
 using System.Reflection;
-using Fury.General;
 using Fury.Controllers;
-using Fury.Database;
 
 namespace Fury.Behaviors
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using System.Reflection;
-using Fury.General;
 using Fury.Controllers;
 using Fury.Database;
 

@@ -72,10 +72,7 @@ namespace Fury.Controllers
 				Ability.OnInterruptedCast(Tag, Parent, Target, Position);
 			}
 			
-			State = States.NotInUse;
-			Ability = null;
-			Target = null;
-			Tag = null;
+			Rest();
 		}
 		
 		internal override void Update()
@@ -105,17 +102,21 @@ namespace Fury.Controllers
 				}
 				else
 				{
-					Ability ability = Ability;
-					Ready[ability] = Time.time + ability.CastCooldown;
-					ability.OnEndCast(Tag, Parent, Target, Position);
+					Ready[Ability] = Time.time + Ability.CastCooldown;
+					Ability.OnEndCast(Tag, Parent, Target, Position);
 					
-					State = States.NotInUse;
-					Ability = null;
-					Target = null;
-					Tag = null;
+					Rest();
 				}
 				break;
 			}
+		}
+		
+		private void Rest()
+		{
+			State = States.NotInUse;
+			Ability = null;
+			Target = null;
+			Tag = null;
 		}
 		
 		/// <summary>
