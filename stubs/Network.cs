@@ -81,18 +81,13 @@ namespace UnityEngine
 			info.sender = Network.player;
 			foreach(Component component in gameObject.Components.ToArray())
 			{
-				for(Type type = component.GetType(); type != typeof(Component); type = type.BaseType)
+				MethodInfo method = Host.Find(component, name, args.Length + 1);
+				if(method != null && method.IsDefined(typeof(RPC)))
 				{
-					foreach(MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						if(method.Name == name && method.IsDefined(typeof(RPC)))
-						{
-							List<object> values = new List<object>(args);
-							values.Add(info);
-							method.Invoke(component, values.ToArray());
-							return;
-						}
-					}
+					List<object> values = new List<object>(args);
+					values.Add(info);
+					method.Invoke(component, values.ToArray());
+					return;
 				}
 			}
 		}

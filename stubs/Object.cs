@@ -101,14 +101,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>()
 		{
-			foreach(Component component in Components)
-			{
-				if(component is T)
-				{
-					return (T)(object)component;
-				}
-			}
-			return default(T);
+			T[] found = GetComponents<T>();
+			return found.Length == 0 ? default(T) : found[0];
 		}
 
 		public T[] GetComponents<T>()
