@@ -40,6 +40,13 @@ namespace UnityEngine
 		{
 		}
 
+		// Keeps the object's GameObject through level loads.
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target as GameObject ?? ((Component)target).gameObject;
+			go.KeptOnLoad = true;
+		}
+
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			List<T> found = new List<T>();
@@ -84,6 +91,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> Components = new List<Component>();
+		internal bool KeptOnLoad;
 
 		public Transform transform { get; private set; }
 

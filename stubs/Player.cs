@@ -1,7 +1,7 @@
 // Stand-in for the game engine's player services (Application, Time, Screen, Input, AudioListener, Debug,
 // WaitForSeconds, the immediate-mode GUI and the navigation agent): only the members the scripts call.
 // Loading a level, opening an address and quitting each print one line, as the player's log would;
-// no scene is read, no browser opened, nothing drawn.
+// a level load destroys what was not kept, but no scene is read, no browser opened, nothing drawn.
 using System;
 
 namespace UnityEngine
@@ -14,6 +14,11 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
+			if(string.IsNullOrEmpty(name))
+			{
+				Debug.LogError("LoadLevel: no level name, nothing loaded");
+				return;
+			}
 			Loaded(-1, name);
 		}
 
@@ -22,11 +27,20 @@ namespace UnityEngine
 			Loaded(index, null);
 		}
 
+		// Every root object not kept with DontDestroyOnLoad goes, with its children, before the new level
+		// is recorded and what remains hears OnLevelWasLoaded.
 		private static void Loaded(int index, string name)
 		{
+			Console.WriteLine("LoadLevel " + (name ?? index.ToString()));
+			foreach(GameObject go in Host.Scene.ToArray())
+			{
+				if(go && go.transform.parent == null && !go.KeptOnLoad)
+				{
+					Object.Destroy(go);
+				}
+			}
 			loadedLevel = index;
 			loadedLevelName = name;
-			Console.WriteLine("LoadLevel " + (name ?? index.ToString()));
 			foreach(MonoBehaviour behaviour in Host.Behaviours())
 			{
 				Host.Call(behaviour, "OnLevelWasLoaded", index);

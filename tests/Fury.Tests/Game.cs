@@ -9,8 +9,8 @@ using Xunit;
 namespace Fury.Tests
 {
 	/// <summary>
-	/// A fresh scene with a Manager, a tank (with a cannon) and a scout definition. Tests place the level's
-	/// units, then Start a game with StartGame and step frames as the engine would.
+	/// A fresh scene with a Manager, a tank (with a cannon) and a scout definition. Tests start a game with
+	/// StartGame (Load), place the level's units, and step frames as the engine would.
 	/// </summary>
 	public abstract class Game
 	{
@@ -66,12 +66,12 @@ namespace Fury.Tests
 		}
 
 		/// <summary>
-		/// A player slot on team 0 and a computer slot on team 1 unless a map is given; frames until Playing.
+		/// StartGame on a player slot on team 0 and a computer slot on team 1 unless a map is given. The level's
+		/// units are placed after it, as the loaded level would hold them.
 		/// </summary>
-		protected void Start(Database.Map map = null)
+		protected void Load(Database.Map map = null)
 		{
 			Manager.StartGame(map ?? Map(Slot(CommanderTypes.Player, 0), Slot(CommanderTypes.Computer, 1)));
-			RunUntilPlaying();
 		}
 
 		protected void RunUntilPlaying()

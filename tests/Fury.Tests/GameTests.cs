@@ -13,9 +13,7 @@ namespace Fury.Tests
 		[Fact]
 		public void StartGame_gives_each_slot_its_commander_and_starts_with_the_scene_units()
 		{
-			Unit mine = Place("Mine", Tank, One, 0, 0);
-			Unit theirs = Place("Theirs", Scout, Two, 10, 0);
-			Unit unowned = Place("Unowned", Scout, Three, 20, 0);
+			Unit before = Place("Before", Tank, One, 0, 0);
 			List<Unit> created = new List<Unit>();
 			Manager.OnUnitCreated += created.Add;
 
@@ -24,11 +22,17 @@ namespace Fury.Tests
 
 			Assert.Equal(GameStates.Loading, Manager.GameState);
 			Assert.Equal("Field", Application.loadedLevelName);
+			Assert.True(before == null);
+			Assert.True(Manager != null);
+			Assert.All(Manager.Commanders, delegate(Commander c) { Assert.True(c != null); });
 			Assert.Equal(new[] { One, Two, Four }, Manager.Commanders.Select(c => c.Index));
 			Assert.True(Player.IsLocal && !Player.IsAI);
 			Assert.True(Computer.IsAI && Manager.Commanders[2].IsAI);
 			Assert.Equal(new[] { 0, 1, 1 }, Manager.Commanders.Select(c => c.Team));
 
+			Unit mine = Place("Mine", Tank, One, 0, 0);
+			Unit theirs = Place("Theirs", Scout, Two, 10, 0);
+			Unit unowned = Place("Unowned", Scout, Three, 20, 0);
 			RunUntilPlaying();
 
 			Assert.Equal(GameStates.Playing, Manager.GameState);
@@ -50,8 +54,9 @@ namespace Fury.Tests
 		[Fact]
 		public void OrderGroupToPosition_puts_the_nearest_unit_on_the_point_and_packs_the_rest_around_it()
 		{
+			Load();
 			Unit[] units = { Place("A", Tank, One, 0, 0), Place("B", Tank, One, 3, 0), Place("C", Scout, One, -3, 0), Place("D", Scout, One, 0, 3) };
-			Start();
+			RunUntilPlaying();
 
 			Assert.True(Player.OrderGroupToPosition(units, new Vector3(10, 0, 10)));
 			Host.Run(5);
@@ -70,8 +75,9 @@ namespace Fury.Tests
 		[Fact]
 		public void OrderGroupToPosition_refuses_an_empty_group_and_other_commanders_units()
 		{
+			Load();
 			Unit theirs = Place("Theirs", Scout, Two, 5, 0);
-			Start();
+			RunUntilPlaying();
 
 			Assert.False(Player.OrderGroupToPosition(null, Vector3.zero));
 			Assert.False(Player.OrderGroupToPosition(new Unit[0], Vector3.zero));
@@ -83,8 +89,9 @@ namespace Fury.Tests
 		[Fact]
 		public void Order_to_a_position_moves_the_unit_there_then_leaves_it_idle()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 			List<OrderTypes> orders = new List<OrderTypes>();
 			Manager.OnOrderGiven += (u, order) => orders.Add(order);
 
@@ -101,9 +108,10 @@ namespace Fury.Tests
 		[Fact]
 		public void Order_on_an_enemy_closes_to_range_attacks_in_steps_and_kills_it()
 		{
+			Load();
 			Unit tank = Place("Tank", Tank, One, 0, 0);
 			Unit enemy = Place("Enemy", Scout, Two, 12, 0);
-			Start();
+			RunUntilPlaying();
 			List<float> hitsAt = new List<float>();
 			Unit dead = null, killer = null;
 			Manager.OnHealthAmountChanged += (target, changer, source, amount) => hitsAt.Add(Vector3.Distance(tank.transform.position, enemy.transform.position));
@@ -129,9 +137,10 @@ namespace Fury.Tests
 		[Fact]
 		public void An_enemy_already_in_range_behind_the_unit_is_faced_then_hit()
 		{
+			Load();
 			Unit tank = Place("Tank", Tank, One, 0, 0);
 			Unit enemy = Place("Enemy", Scout, Two, 0, -3);
-			Start();
+			RunUntilPlaying();
 
 			tank.Order(enemy);
 			Host.Run(2);
@@ -144,9 +153,10 @@ namespace Fury.Tests
 		[Fact]
 		public void Order_on_a_friend_follows_it_without_attacking()
 		{
+			Load();
 			Unit tank = Place("Tank", Tank, One, 0, 0);
 			Unit friend = Place("Friend", Scout, One, 6, 0);
-			Start();
+			RunUntilPlaying();
 
 			tank.Order(friend);
 			Host.Run(3);
@@ -160,12 +170,13 @@ namespace Fury.Tests
 		[Fact]
 		public void A_rotator_in_the_unit_turns_toward_its_target()
 		{
+			Load();
 			Unit tank = Place("Tank", Tank, One, 0, 0);
 			GameObject turret = new GameObject("Turret");
 			turret.transform.parent = tank.transform;
 			Modifiers.Rotator rotator = turret.AddComponent<Modifiers.Rotator>();
 			Unit enemy = Place("Enemy", Scout, Two, 3, 0);
-			Start();
+			RunUntilPlaying();
 
 			tank.Order(enemy);
 			Host.Frame();
@@ -180,8 +191,9 @@ namespace Fury.Tests
 		[Fact]
 		public void ChangeOwner_moves_the_unit_to_the_other_commander()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 
 			unit.ChangeOwner(Two);
 			Host.Frame();
@@ -194,8 +206,9 @@ namespace Fury.Tests
 		[Fact]
 		public void Kill_raises_the_death_and_removes_the_unit()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 			List<Unit> dead = new List<Unit>();
 			Manager.OnUnitDead += (d, attacker) => dead.Add(d);
 
@@ -212,8 +225,9 @@ namespace Fury.Tests
 		[Fact]
 		public void Stop_ends_the_current_order()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 
 			unit.Order(new Vector3(10, 0, 0));
 			Host.Run(0.5f);
@@ -237,10 +251,11 @@ namespace Fury.Tests
 		[Fact]
 		public void Order_to_cast_goes_in_range_begins_channels_ends_then_cools_down()
 		{
+			Load();
 			Spell spell = Asset<Spell>("Bolt", "_CastRange", 3f, "_CastTime", 0.5f, "_CastCooldown", 5f, "_RequiresTarget", true);
 			Unit caster = Caster(spell);
 			Unit enemy = Place("Enemy", Scout, Two, 10, 0);
-			Start();
+			RunUntilPlaying();
 
 			caster.Order(spell, enemy, Vector3.zero);
 			Host.Run(1);
@@ -264,6 +279,7 @@ namespace Fury.Tests
 		[Fact]
 		public void Order_to_cast_is_refused_without_a_required_target_or_when_the_ability_says_no()
 		{
+			Load();
 			Spell needsTarget = Asset<Spell>("Bolt", "_RequiresTarget", true);
 			Spell notUsable = Asset<Spell>("Heal");
 			notUsable.Usable = false;
@@ -271,7 +287,7 @@ namespace Fury.Tests
 			notOnTarget.UsableOnTarget = false;
 			Spell allowed = Asset<Spell>("Shield");
 			Unit caster = Caster(needsTarget, notUsable, notOnTarget, allowed);
-			Start();
+			RunUntilPlaying();
 
 			caster.Order(needsTarget, null, Vector3.zero);
 			caster.Order(notUsable, null, Vector3.zero);
@@ -287,9 +303,10 @@ namespace Fury.Tests
 		[Fact]
 		public void Stop_during_a_cast_interrupts_it()
 		{
+			Load();
 			Spell spell = Asset<Spell>("Channel", "_CastTime", 5f);
 			Unit caster = Caster(spell);
-			Start();
+			RunUntilPlaying();
 
 			caster.Order(spell, null, Vector3.zero);
 			Host.Run(1);

@@ -12,9 +12,10 @@ namespace Fury.Tests
 		[Fact]
 		public void AddStatus_and_RemoveStatus_run_the_hooks_and_the_events()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
 			Unit from = Place("B", Tank, One, 2, 0);
-			Start();
+			RunUntilPlaying();
 			Effect effect = Asset<Effect>("Aura");
 			List<string> events = new List<string>();
 			Manager.OnStatusAdded += (target, source, status) => events.Add("added " + target.name + " by " + source.name);
@@ -34,8 +35,9 @@ namespace Fury.Tests
 		[Fact]
 		public void A_status_expires_after_its_duration_and_adding_it_again_replaces_it()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 			Effect effect = Asset<Effect>("Haste", "_Duration", 1f);
 
 			unit.AddStatus(effect, null);
@@ -55,8 +57,9 @@ namespace Fury.Tests
 		[Fact]
 		public void A_stun_stops_movement_and_refuses_orders()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 			Effect stun = Asset<Effect>("Stun", "_Duration", 10f);
 			stun.Stuns = true;
 
@@ -75,8 +78,9 @@ namespace Fury.Tests
 		[Fact]
 		public void Statuses_multiply_speed_add_health_and_tick_each_period()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 			Effect slow = Asset<Effect>("Slow", "_Duration", 10f);
 			slow.Speed = 0.5f;
 			slow.Health = 30;
@@ -100,9 +104,10 @@ namespace Fury.Tests
 		[Fact]
 		public void ModifyHealth_is_scaled_clamped_and_kills_at_zero()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
 			Unit enemy = Place("B", Tank, Two, 5, 0);
-			Start();
+			RunUntilPlaying();
 			List<int> changes = new List<int>();
 			Manager.OnHealthAmountChanged += (target, changer, source, amount) => changes.Add(amount);
 			Unit killer = null;
@@ -138,10 +143,11 @@ namespace Fury.Tests
 		[Fact]
 		public void Generators_regenerate_up_to_capacity_and_ModifyEnergy_changes_the_amount()
 		{
+			Load();
 			Database.Energy mana = Asset<Database.Energy>("Mana");
 			Database.Generator well = Asset<Database.Generator>("Well", "_Energy", mana, "_Capacity", 10, "_RegenPeriod", 0.5f, "_RegenAmount", 2);
 			Unit unit = Place("A", Asset<Database.Unit>("Mage", "_Generators", new[] { well }), One, 0, 0);
-			Start();
+			RunUntilPlaying();
 			List<int> changes = new List<int>();
 			Manager.OnEnergyAmountChanged += (target, energy, amount) => changes.Add(amount);
 			Controllers.VitalityController vitality = unit.Controllers.VitalityController;
@@ -166,10 +172,11 @@ namespace Fury.Tests
 		[Fact]
 		public void FindUnits_adds_the_commanders_units_within_the_distance_of_their_edge()
 		{
+			Load();
 			Unit near = Place("Near", Scout, One, 5.4f, 0);
 			Place("Far", Scout, One, 5.6f, 0);
 			Place("Theirs", Scout, Two, 1, 0);
-			Start();
+			RunUntilPlaying();
 			List<Unit> found = new List<Unit> { null };
 
 			Assert.Equal(2, Player.FindUnits(Vector3.zero, 5, found));
@@ -181,7 +188,8 @@ namespace Fury.Tests
 		[Fact]
 		public void SetIndex_refuses_a_taken_index_and_SetTeam_a_slot_that_locks_teams()
 		{
-			Start(Map(Slot(CommanderTypes.Player, 0), Slot(CommanderTypes.Computer, 1, locked: true), Slot(CommanderTypes.Both, 0)));
+			Load(Map(Slot(CommanderTypes.Player, 0), Slot(CommanderTypes.Computer, 1, locked: true), Slot(CommanderTypes.Both, 0)));
+			RunUntilPlaying();
 
 			Player.SetIndex(Two);
 			Computer.SetTeam(5);
@@ -201,8 +209,9 @@ namespace Fury.Tests
 		[Fact]
 		public void SetTag_replaces_an_entitys_tag()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 
 			unit.SetTag(new byte[] { 1, 2 });
 			Player.SetTag(new byte[] { 3 });
@@ -215,8 +224,9 @@ namespace Fury.Tests
 		[Fact]
 		public void Token_stacks_are_created_changed_and_removed_with_their_hooks()
 		{
+			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
-			Start();
+			RunUntilPlaying();
 			Charge charge = Asset<Charge>("Charge");
 			List<string> events = new List<string>();
 			Manager.OnTokenStackStateChanged += (stack, index, oldVal, newVal) => events.Add(index + ": " + oldVal + " to " + newVal);
@@ -266,9 +276,10 @@ namespace Fury.Tests
 		[Fact]
 		public void OnTriggerEnter_is_relayed_only_for_units_that_register_for_triggers()
 		{
+			Load();
 			Unit sentry = Place("Sentry", Asset<Database.Unit>("Sentry", "_RegisterForTriggers", true), One, 0, 0);
 			Unit scout = Place("Scout", Scout, One, 3, 0);
-			Start();
+			RunUntilPlaying();
 			List<Unit> entered = new List<Unit>();
 			Manager.OnUnitEnterTrigger += (unit, other) => entered.Add(unit);
 			Collider wall = new GameObject("Wall").AddComponent<CapsuleCollider>();
@@ -282,9 +293,10 @@ namespace Fury.Tests
 		[Fact]
 		public void A_deposit_is_created_at_the_start_and_removed_when_killed()
 		{
+			Load();
 			Mine gold = Asset<Mine>("Gold");
 			Deposit deposit = Host.Add<Deposit>(new GameObject("Gold mine"), "_Properties", gold);
-			Start();
+			RunUntilPlaying();
 
 			Assert.Equal(new[] { "created" }, gold.Calls);
 			Assert.Same(deposit, Manager.Find<Deposit>(deposit.Identifier));

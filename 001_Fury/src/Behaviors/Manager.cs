@@ -66,7 +66,8 @@ namespace Fury.Behaviors
 		/// <summary>
 		/// One commander per slot that gets one: the first slot open to players is this machine's player,
 		/// computer slots and required slots get AI commanders, the others stay open. Then the map's level
-		/// loads, and the game starts once every commander reports itself loaded.
+		/// loads, keeping the Manager and the commanders, and the game starts once every commander reports
+		/// itself loaded.
 		/// </summary>
 		public void StartGame(Database.Map map)
 		{
@@ -89,9 +90,11 @@ namespace Fury.Behaviors
 				Commander cmdr = new GameObject("Commander " + slot.DefaultIndex).AddComponent<Commander>();
 				cmdr.Initialize(slot.DefaultIndex, local, !local, slot.DefaultTeam, null);
 				Commanders.Add(cmdr);
+				DontDestroyOnLoad(cmdr.gameObject);
 			}
 			
 			GameState = GameStates.Loading;
+			DontDestroyOnLoad(gameObject);
 			Application.LoadLevel(map.Level);
 		}
 		//------------------------------ END OF PUBLIC
