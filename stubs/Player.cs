@@ -127,7 +127,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Each control is recorded as drawn (Host.Drawn); a button answers true when this frame's click is inside it.
+	/// Each control is recorded as drawn (Host.Drawn); the first button drawn under this frame's click takes
+	/// it and answers true, and later controls do not see it.
 	/// </summary>
 	public static class GUI
 	{

@@ -64,18 +64,19 @@ namespace Part.Tests
 		[InlineData(typeof(bn), "Settings|quit")]
 		[InlineData(typeof(Guitexturclick2), "Championship|FreeDriveMenue")]
 		[InlineData(typeof(bo), "Championship|FreeDriveMenue")]
-		[InlineData(typeof(Guitexturclick3), "1|2|3|4|5|6|7|8|9|10|Championship2")]
-		[InlineData(typeof(Guitexturclick4), "11|12|13|14|15|16|17|18|19|20|Championship")]
+		[InlineData(typeof(Guitexturclick3), "1|2|3|4|5|6|7|8|9|10|Championship2", "1|1|3|4|5|6|7|8|9|10|Championship2")]
+		[InlineData(typeof(Guitexturclick4), "11|12|13|14|15|16|17|18|19|20|Championship", "11|11|13|14|15|16|17|18|19|20|Championship")]
 		[InlineData(typeof(Guitexturclick5), "Track1|Track2|Track3")]
 		[InlineData(typeof(Settings), "Settings")]
 		[InlineData(typeof(Tutorial), "menutut|Gametut")]
 		[InlineData(typeof(Wintomenu), "Menü|Settings")]
 		[InlineData(typeof(backforward), "Menü")]
 		[InlineData(typeof(menuortut), "Tutorial|menü")]
-		public void Screen_scaled_buttons_load_their_level_where_the_screen_places_them(Type script, string levels)
+		public void Screen_scaled_buttons_load_their_level_where_the_screen_places_them(Type script, string levels, string overlapped = null)
 		{
 			Assert.Equal(levels.Split('|'), ClickEachButton(script, 1280, 720));
-			Assert.Equal(levels.Split('|'), ClickEachButton(script, 800, 600, "Season_01Width", 150f));
+			// Where the wider first button covers the middle of the second, the first one drawn takes the click.
+			Assert.Equal((overlapped ?? levels).Split('|'), ClickEachButton(script, 800, 600, "Season_01Width", 150f));
 
 			// x = (Screen.width - width) * factor: the same factor at both sizes.
 			List<Host.Control> wide = Draw(script, 1280, 720);
