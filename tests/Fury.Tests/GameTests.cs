@@ -301,6 +301,33 @@ namespace Fury.Tests
 		}
 
 		[Fact]
+		public void A_cast_whose_target_dies_is_dropped_when_queued_and_interrupted_when_casting()
+		{
+			Load();
+			Spell bolt = Asset<Spell>("Bolt", "_CastRange", 3f, "_RequiresTarget", true);
+			Spell drain = Asset<Spell>("Drain", "_CastRange", 3f, "_CastTime", 5f, "_RequiresTarget", true);
+			Unit caster = Caster(bolt, drain);
+			Unit far = Place("Far", Scout, Two, 20, 0);
+			Unit near = Place("Near", Scout, Two, 2, 0);
+			RunUntilPlaying();
+
+			caster.Order(bolt, far, Vector3.zero);
+			Host.Run(0.5f);
+			far.Kill();
+			Host.Run(0.5f);
+			Assert.Empty(bolt.Calls);
+			Assert.Equal(UnitStates.Idle, caster.State);
+
+			caster.Order(drain, near, Vector3.zero);
+			Host.Run(0.5f);
+			near.Kill();
+			Host.Run(0.5f);
+			Assert.Equal("interrupted", drain.Calls.Last());
+			Assert.DoesNotContain("end", drain.Calls);
+			Assert.Equal(UnitStates.Idle, caster.State);
+		}
+
+		[Fact]
 		public void Stop_during_a_cast_interrupts_it()
 		{
 			Load();

@@ -77,6 +77,12 @@ namespace Fury.Controllers
 		
 		internal override void Update()
 		{
+			// A cast on a target that is gone ends, as Stop ends it; one aimed at a position goes on.
+			if(!ReferenceEquals(Target, null) && Target.IsDestroyed)
+			{
+				Stop();
+			}
+			
 			switch(State)
 			{
 			case States.Queued:
