@@ -34,7 +34,7 @@ namespace UnityEngine
 			Console.WriteLine("LoadLevel " + (name ?? index.ToString()));
 			foreach(GameObject go in Host.Scene.ToArray())
 			{
-				if(go && go.transform.parent == null && !go.KeptOnLoad)
+				if(go.transform.parent == null && !go.KeptOnLoad)
 				{
 					Object.Destroy(go);
 				}
