@@ -25,10 +25,10 @@ namespace Fury.Tests
 			Assert.True(before == null);
 			Assert.True(Manager != null);
 			Assert.All(Manager.Commanders, delegate(Commander c) { Assert.True(c != null); });
-			Assert.Equal(new[] { One, Two, Four }, Manager.Commanders.Select(c => c.Index));
+			Assert.Equal(new[] { One, Two, Four }, Manager.Commanders.Select(delegate(Commander c) { return c.Index; }));
 			Assert.True(Player.IsLocal && !Player.IsAI);
 			Assert.True(Computer.IsAI && Manager.Commanders[2].IsAI);
-			Assert.Equal(new[] { 0, 1, 1 }, Manager.Commanders.Select(c => c.Team));
+			Assert.Equal(new[] { 0, 1, 1 }, Manager.Commanders.Select(delegate(Commander c) { return c.Team; }));
 
 			Unit mine = Place("Mine", Tank, One, 0, 0);
 			Unit theirs = Place("Theirs", Scout, Two, 10, 0);
@@ -36,13 +36,13 @@ namespace Fury.Tests
 			RunUntilPlaying();
 
 			Assert.Equal(GameStates.Playing, Manager.GameState);
-			Assert.All(Manager.Commanders, c => Assert.True(c.IsLoaded));
+			Assert.All(Manager.Commanders, delegate(Commander c) { Assert.True(c.IsLoaded); });
 			Assert.Same(Player, mine.Owner);
 			Assert.Same(mine, Player.Units[mine.Identifier]);
 			Assert.Same(Computer, theirs.Owner);
 			Assert.Same(theirs, Manager.Find<Unit>(theirs.Identifier));
 			Assert.Null(unowned.Controllers);
-			Assert.DoesNotContain(mine.Identifier, Manager.Commanders.Select(c => c.Identifier));
+			Assert.DoesNotContain(mine.Identifier, Manager.Commanders.Select(delegate(Commander c) { return c.Identifier; }));
 			Assert.NotEqual(mine.Identifier, theirs.Identifier);
 			Assert.Equal(UnitStates.Idle, mine.State);
 			Assert.Equal(new[] { mine, theirs }, created);
@@ -65,7 +65,7 @@ namespace Fury.Tests
 			foreach(Unit a in units)
 			{
 				Assert.True(Vector3.Distance(a.transform.position, new Vector3(10, 0, 10)) < 3);
-				foreach(Unit b in units.Where(b => b != a))
+				foreach(Unit b in units.Where(delegate(Unit b) { return b != a; }))
 				{
 					Assert.True(Vector3.Distance(a.transform.position, b.transform.position) >= 0.99f);
 				}
@@ -93,7 +93,7 @@ namespace Fury.Tests
 			Unit unit = Place("A", Scout, One, 0, 0);
 			RunUntilPlaying();
 			List<OrderTypes> orders = new List<OrderTypes>();
-			Manager.OnOrderGiven += (u, order) => orders.Add(order);
+			Manager.OnOrderGiven += delegate(Unit u, OrderTypes order) { orders.Add(order); };
 
 			unit.Order(new Vector3(5, 0, 0));
 			Host.Frame();
@@ -114,8 +114,8 @@ namespace Fury.Tests
 			RunUntilPlaying();
 			List<float> hitsAt = new List<float>();
 			Unit dead = null, killer = null;
-			Manager.OnHealthAmountChanged += (target, changer, source, amount) => hitsAt.Add(Vector3.Distance(tank.transform.position, enemy.transform.position));
-			Manager.OnUnitDead += (d, a) => { dead = d; killer = a; };
+			Manager.OnHealthAmountChanged += delegate(Unit target, Unit changer, Database.ChangeSource source, int amount) { hitsAt.Add(Vector3.Distance(tank.transform.position, enemy.transform.position)); };
+			Manager.OnUnitDead += delegate(Unit d, Unit a) { dead = d; killer = a; };
 			HashSet<WeaponController.States> states = new HashSet<WeaponController.States>();
 
 			tank.Order(enemy);
@@ -126,7 +126,7 @@ namespace Fury.Tests
 			}
 
 			Assert.Equal(2, hitsAt.Count);
-			Assert.All(hitsAt, distance => Assert.True(distance - 1 < 4));
+			Assert.All(hitsAt, delegate(float distance) { Assert.True(distance - 1 < 4); });
 			Assert.Subset(states, new HashSet<WeaponController.States> { WeaponController.States.Queued, WeaponController.States.PreDelay, WeaponController.States.PostDelay, WeaponController.States.Cooldown });
 			Assert.Same(enemy, dead);
 			Assert.Same(tank, killer);
@@ -210,7 +210,7 @@ namespace Fury.Tests
 			Unit unit = Place("A", Scout, One, 0, 0);
 			RunUntilPlaying();
 			List<Unit> dead = new List<Unit>();
-			Manager.OnUnitDead += (d, attacker) => dead.Add(d);
+			Manager.OnUnitDead += delegate(Unit d, Unit attacker) { dead.Add(d); };
 
 			unit.Kill();
 			Host.Frame();

@@ -18,8 +18,8 @@ namespace Fury.Tests
 			RunUntilPlaying();
 			Effect effect = Asset<Effect>("Aura");
 			List<string> events = new List<string>();
-			Manager.OnStatusAdded += (target, source, status) => events.Add("added " + target.name + " by " + source.name);
-			Manager.OnStatusRemoved += (target, source, status) => events.Add("removed " + target.name + " by " + source.name);
+			Manager.OnStatusAdded += delegate(Unit target, Unit source, Database.Status status) { events.Add("added " + target.name + " by " + source.name); };
+			Manager.OnStatusRemoved += delegate(Unit target, Unit source, Database.Status status) { events.Add("removed " + target.name + " by " + source.name); };
 
 			unit.AddStatus(effect, from);
 			Host.Frame();
@@ -109,9 +109,9 @@ namespace Fury.Tests
 			Unit enemy = Place("B", Tank, Two, 5, 0);
 			RunUntilPlaying();
 			List<int> changes = new List<int>();
-			Manager.OnHealthAmountChanged += (target, changer, source, amount) => changes.Add(amount);
+			Manager.OnHealthAmountChanged += delegate(Unit target, Unit changer, Database.ChangeSource source, int amount) { changes.Add(amount); };
 			Unit killer = null;
-			Manager.OnUnitDead += (dead, attacker) => killer = attacker;
+			Manager.OnUnitDead += delegate(Unit dead, Unit attacker) { killer = attacker; };
 
 			unit.ModifyHealth(-5, enemy, Cannon);
 			unit.ModifyHealth(-5, enemy, null);
@@ -149,7 +149,7 @@ namespace Fury.Tests
 			Unit unit = Place("A", Asset<Database.Unit>("Mage", "_Generators", new[] { well }), One, 0, 0);
 			RunUntilPlaying();
 			List<int> changes = new List<int>();
-			Manager.OnEnergyAmountChanged += (target, energy, amount) => changes.Add(amount);
+			Manager.OnEnergyAmountChanged += delegate(Unit target, Database.Energy energy, int amount) { changes.Add(amount); };
 			Controllers.VitalityController vitality = unit.Controllers.VitalityController;
 
 			Assert.Equal(10, vitality.Generators[mana].Amount);
@@ -229,7 +229,7 @@ namespace Fury.Tests
 			RunUntilPlaying();
 			Charge charge = Asset<Charge>("Charge");
 			List<string> events = new List<string>();
-			Manager.OnTokenStackStateChanged += (stack, index, oldVal, newVal) => events.Add(index + ": " + oldVal + " to " + newVal);
+			Manager.OnTokenStackStateChanged += delegate(Stack stack, byte index, byte oldVal, byte newVal) { events.Add(index + ": " + oldVal + " to " + newVal); };
 
 			unit.CreateTokenStack(charge, new byte[] { 1 });
 			Host.Frame();
@@ -270,7 +270,7 @@ namespace Fury.Tests
 			Timer.Start(0, 10, callback, "cleared");
 			Timer.Clear();
 			Host.Run(0.5f);
-			Assert.All(calls, call => Assert.Equal("tick", call));
+			Assert.All(calls, delegate(string call) { Assert.Equal("tick", call); });
 		}
 
 		[Fact]
@@ -281,7 +281,7 @@ namespace Fury.Tests
 			Unit scout = Place("Scout", Scout, One, 3, 0);
 			RunUntilPlaying();
 			List<Unit> entered = new List<Unit>();
-			Manager.OnUnitEnterTrigger += (unit, other) => entered.Add(unit);
+			Manager.OnUnitEnterTrigger += delegate(Unit unit, Collider other) { entered.Add(unit); };
 			Collider wall = new GameObject("Wall").AddComponent<CapsuleCollider>();
 
 			Host.Send(sentry.gameObject, "OnTriggerEnter", wall);
