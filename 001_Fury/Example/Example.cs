@@ -18,10 +18,10 @@ static class Example
 		};
 		manager.OnUnitDead += delegate(Unit dead, Unit attacker) { Console.WriteLine(dead.name + " killed by " + attacker.name); };
 
-		Fury.Database.Weapon cannon = Asset<Fury.Database.Weapon>("Cannon", "_Damage", 10, "_Range", 4f);
-		Fury.Database.Unit tank = Asset<Fury.Database.Unit>("Tank", "_Health", 50, "_Weapon", cannon);
-		Fury.Database.Unit scout = Asset<Fury.Database.Unit>("Scout", "_Health", 20);
-		Fury.Database.Map map = Asset<Fury.Database.Map>("Skirmish", "_Level", "Battlefield", "_Commanders", new Fury.Database.Commander[]
+		Fury.Database.Weapon cannon = Host.Asset<Fury.Database.Weapon>("Cannon", "_Damage", 10, "_Range", 4f);
+		Fury.Database.Unit tank = Host.Asset<Fury.Database.Unit>("Tank", "_Health", 50, "_Weapon", cannon);
+		Fury.Database.Unit scout = Host.Asset<Fury.Database.Unit>("Scout", "_Health", 20);
+		Fury.Database.Map map = Host.Asset<Fury.Database.Map>("Skirmish", "_Level", "Battlefield", "_Commanders", new Fury.Database.Commander[]
 		{
 			Slot(CommanderTypes.Player, 0),
 			Slot(CommanderTypes.Computer, 1),
@@ -48,17 +48,6 @@ static class Example
 
 		first.Order(enemy);
 		Host.Run(10);
-	}
-
-	static T Asset<T>(string name, params object[] fields) where T : ScriptableObject
-	{
-		T asset = ScriptableObject.CreateInstance<T>();
-		asset.name = name;
-		for(int i = 0; i < fields.Length; i += 2)
-		{
-			Host.Set(asset, (string)fields[i], fields[i + 1]);
-		}
-		return asset;
 	}
 
 	static Fury.Database.Commander Slot(CommanderTypes type, int team)

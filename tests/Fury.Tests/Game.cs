@@ -27,20 +27,9 @@ namespace Fury.Tests
 			Host.Reset();
 			Timer.Clear();
 			Manager = new GameObject("Manager").AddComponent<Manager>();
-			Cannon = Asset<Database.Weapon>("Cannon", "_Damage", 10, "_Range", 4f, "_Cooldown", 1f, "_PreDelay", 0.2f, "_PostDelay", 0.2f);
-			Tank = Asset<Database.Unit>("Tank", "_Health", 50, "_Speed", 5f, "_Weapon", Cannon);
-			Scout = Asset<Database.Unit>("Scout", "_Health", 20, "_Speed", 5f);
-		}
-
-		protected static T Asset<T>(string name, params object[] fields) where T : ScriptableObject
-		{
-			T asset = ScriptableObject.CreateInstance<T>();
-			asset.name = name;
-			for(int i = 0; i < fields.Length; i += 2)
-			{
-				Host.Set(asset, (string)fields[i], fields[i + 1]);
-			}
-			return asset;
+			Cannon = Host.Asset<Database.Weapon>("Cannon", "_Damage", 10, "_Range", 4f, "_Cooldown", 1f, "_PreDelay", 0.2f, "_PostDelay", 0.2f);
+			Tank = Host.Asset<Database.Unit>("Tank", "_Health", 50, "_Speed", 5f, "_Weapon", Cannon);
+			Scout = Host.Asset<Database.Unit>("Scout", "_Health", 20, "_Speed", 5f);
 		}
 
 		protected static Database.Commander Slot(CommanderTypes type, int team, bool required = false, bool locked = false)
@@ -55,7 +44,7 @@ namespace Fury.Tests
 
 		protected static Database.Map Map(params Database.Commander[] slots)
 		{
-			return Asset<Database.Map>("Skirmish", "_Level", "Field", "_Commanders", slots);
+			return Host.Asset<Database.Map>("Skirmish", "_Level", "Field", "_Commanders", slots);
 		}
 
 		protected static Unit Place(string name, Database.Unit properties, CommanderIndices owner, float x, float z)

@@ -245,14 +245,14 @@ namespace Fury.Tests
 	{
 		private Unit Caster(params Database.Ability[] abilities)
 		{
-			return Place("Caster", Asset<Database.Unit>("Mage", "_Abilities", abilities), One, 0, 0);
+			return Place("Caster", Host.Asset<Database.Unit>("Mage", "_Abilities", abilities), One, 0, 0);
 		}
 
 		[Fact]
 		public void Order_to_cast_goes_in_range_begins_channels_ends_then_cools_down()
 		{
 			Load();
-			Spell spell = Asset<Spell>("Bolt", "_CastRange", 3f, "_CastTime", 0.5f, "_CastCooldown", 5f, "_RequiresTarget", true);
+			Spell spell = Host.Asset<Spell>("Bolt", "_CastRange", 3f, "_CastTime", 0.5f, "_CastCooldown", 5f, "_RequiresTarget", true);
 			Unit caster = Caster(spell);
 			Unit enemy = Place("Enemy", Scout, Two, 10, 0);
 			RunUntilPlaying();
@@ -280,12 +280,12 @@ namespace Fury.Tests
 		public void Order_to_cast_is_refused_without_a_required_target_or_when_the_ability_says_no()
 		{
 			Load();
-			Spell needsTarget = Asset<Spell>("Bolt", "_RequiresTarget", true);
-			Spell notUsable = Asset<Spell>("Heal");
+			Spell needsTarget = Host.Asset<Spell>("Bolt", "_RequiresTarget", true);
+			Spell notUsable = Host.Asset<Spell>("Heal");
 			notUsable.Usable = false;
-			Spell notOnTarget = Asset<Spell>("Blink");
+			Spell notOnTarget = Host.Asset<Spell>("Blink");
 			notOnTarget.UsableOnTarget = false;
-			Spell allowed = Asset<Spell>("Shield");
+			Spell allowed = Host.Asset<Spell>("Shield");
 			Unit caster = Caster(needsTarget, notUsable, notOnTarget, allowed);
 			RunUntilPlaying();
 
@@ -304,8 +304,8 @@ namespace Fury.Tests
 		public void A_cast_whose_target_dies_is_dropped_when_queued_and_interrupted_when_casting()
 		{
 			Load();
-			Spell bolt = Asset<Spell>("Bolt", "_CastRange", 3f, "_RequiresTarget", true);
-			Spell drain = Asset<Spell>("Drain", "_CastRange", 3f, "_CastTime", 5f, "_RequiresTarget", true);
+			Spell bolt = Host.Asset<Spell>("Bolt", "_CastRange", 3f, "_RequiresTarget", true);
+			Spell drain = Host.Asset<Spell>("Drain", "_CastRange", 3f, "_CastTime", 5f, "_RequiresTarget", true);
 			Unit caster = Caster(bolt, drain);
 			Unit far = Place("Far", Scout, Two, 20, 0);
 			Unit near = Place("Near", Scout, Two, 2, 0);
@@ -331,7 +331,7 @@ namespace Fury.Tests
 		public void Stop_during_a_cast_interrupts_it()
 		{
 			Load();
-			Spell spell = Asset<Spell>("Channel", "_CastTime", 5f);
+			Spell spell = Host.Asset<Spell>("Channel", "_CastTime", 5f);
 			Unit caster = Caster(spell);
 			RunUntilPlaying();
 

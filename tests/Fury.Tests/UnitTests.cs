@@ -16,7 +16,7 @@ namespace Fury.Tests
 			Unit unit = Place("A", Scout, One, 0, 0);
 			Unit from = Place("B", Tank, One, 2, 0);
 			RunUntilPlaying();
-			Effect effect = Asset<Effect>("Aura");
+			Effect effect = Host.Asset<Effect>("Aura");
 			List<string> events = new List<string>();
 			Manager.OnStatusAdded += delegate(Unit target, Unit source, Database.Status status) { events.Add("added " + target.name + " by " + source.name); };
 			Manager.OnStatusRemoved += delegate(Unit target, Unit source, Database.Status status) { events.Add("removed " + target.name + " by " + source.name); };
@@ -38,7 +38,7 @@ namespace Fury.Tests
 			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
 			RunUntilPlaying();
-			Effect effect = Asset<Effect>("Haste", "_Duration", 1f);
+			Effect effect = Host.Asset<Effect>("Haste", "_Duration", 1f);
 
 			unit.AddStatus(effect, null);
 			Host.Run(0.9f);
@@ -60,7 +60,7 @@ namespace Fury.Tests
 			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
 			RunUntilPlaying();
-			Effect stun = Asset<Effect>("Stun", "_Duration", 10f);
+			Effect stun = Host.Asset<Effect>("Stun", "_Duration", 10f);
 			stun.Stuns = true;
 
 			unit.Order(new Vector3(10, 0, 0));
@@ -81,7 +81,7 @@ namespace Fury.Tests
 			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
 			RunUntilPlaying();
-			Effect slow = Asset<Effect>("Slow", "_Duration", 10f);
+			Effect slow = Host.Asset<Effect>("Slow", "_Duration", 10f);
 			slow.Speed = 0.5f;
 			slow.Health = 30;
 			slow.Every = 0.25f;
@@ -121,9 +121,9 @@ namespace Fury.Tests
 			Host.Frame();
 			Assert.Equal(20, unit.Controllers.VitalityController.Health);
 
-			Effect armour = Asset<Effect>("Armour", "_Duration", 10f);
+			Effect armour = Host.Asset<Effect>("Armour", "_Duration", 10f);
 			armour.Taken = 0.5f;
-			Effect rage = Asset<Effect>("Rage", "_Duration", 10f);
+			Effect rage = Host.Asset<Effect>("Rage", "_Duration", 10f);
 			rage.Caused = 3;
 			unit.AddStatus(armour, null);
 			enemy.AddStatus(rage, null);
@@ -144,9 +144,9 @@ namespace Fury.Tests
 		public void Generators_regenerate_up_to_capacity_and_ModifyEnergy_changes_the_amount()
 		{
 			Load();
-			Database.Energy mana = Asset<Database.Energy>("Mana");
-			Database.Generator well = Asset<Database.Generator>("Well", "_Energy", mana, "_Capacity", 10, "_RegenPeriod", 0.5f, "_RegenAmount", 2);
-			Unit unit = Place("A", Asset<Database.Unit>("Mage", "_Generators", new[] { well }), One, 0, 0);
+			Database.Energy mana = Host.Asset<Database.Energy>("Mana");
+			Database.Generator well = Host.Asset<Database.Generator>("Well", "_Energy", mana, "_Capacity", 10, "_RegenPeriod", 0.5f, "_RegenAmount", 2);
+			Unit unit = Place("A", Host.Asset<Database.Unit>("Mage", "_Generators", new[] { well }), One, 0, 0);
 			RunUntilPlaying();
 			List<int> changes = new List<int>();
 			Manager.OnEnergyAmountChanged += delegate(Unit target, Database.Energy energy, int amount) { changes.Add(amount); };
@@ -162,7 +162,7 @@ namespace Fury.Tests
 			Host.Run(3);
 
 			Assert.Equal(10, vitality.Generators[mana].Amount);
-			Assert.False(vitality.HasEnergy(Asset<Database.Energy>("Rage"), 0));
+			Assert.False(vitality.HasEnergy(Host.Asset<Database.Energy>("Rage"), 0));
 			Assert.Equal(new[] { -9 }, changes);
 		}
 	}
@@ -227,7 +227,7 @@ namespace Fury.Tests
 			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
 			RunUntilPlaying();
-			Charge charge = Asset<Charge>("Charge");
+			Charge charge = Host.Asset<Charge>("Charge");
 			List<string> events = new List<string>();
 			Manager.OnTokenStackStateChanged += delegate(Stack stack, byte index, byte oldVal, byte newVal) { events.Add(index + ": " + oldVal + " to " + newVal); };
 
@@ -277,7 +277,7 @@ namespace Fury.Tests
 		public void OnTriggerEnter_is_relayed_only_for_units_that_register_for_triggers()
 		{
 			Load();
-			Unit sentry = Place("Sentry", Asset<Database.Unit>("Sentry", "_RegisterForTriggers", true), One, 0, 0);
+			Unit sentry = Place("Sentry", Host.Asset<Database.Unit>("Sentry", "_RegisterForTriggers", true), One, 0, 0);
 			Unit scout = Place("Scout", Scout, One, 3, 0);
 			RunUntilPlaying();
 			List<Unit> entered = new List<Unit>();
@@ -294,7 +294,7 @@ namespace Fury.Tests
 		public void A_deposit_is_created_at_the_start_and_removed_when_killed()
 		{
 			Load();
-			Mine gold = Asset<Mine>("Gold");
+			Mine gold = Host.Asset<Mine>("Gold");
 			Deposit deposit = Host.Add<Deposit>(new GameObject("Gold mine"), "_Properties", gold);
 			RunUntilPlaying();
 
