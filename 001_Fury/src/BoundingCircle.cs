@@ -93,14 +93,16 @@ namespace Fury
                 qa = (edgeSqrLength * (-(b.sqrMagnitude)) + dotEdgeVel * dotEdgeVel);
                 qc = (edgeSqrLength * (1.0f - baseToVertex.sqrMagnitude) + dotEdgeBaseVert * dotEdgeBaseVert);
 
-                if (GetLowestPositiveRoot(qa, (edgeSqrLength * (2 * Vector2.Dot(b, baseToVertex))) - (2 * dotEdgeVel * dotEdgeBaseVert), qc, ref t))
+                float te = t;
+                if (GetLowestPositiveRoot(qa, (edgeSqrLength * (2 * Vector2.Dot(b, baseToVertex))) - (2 * dotEdgeVel * dotEdgeBaseVert), qc, ref te))
                 {
                     // Compute normalized weight of edge.
-                    float f = (dotEdgeVel * t - dotEdgeBaseVert) / edgeSqrLength;
+                    float f = (dotEdgeVel * te - dotEdgeBaseVert) / edgeSqrLength;
 
                     if (0 <= f && f <= 1)
                     {
                         found = true;
+                        t = te;
                         x = a1 + f * edge;
                         // Scales the contact point back to world units; the vertex cases already
                         // hold unscaled points.
@@ -172,9 +174,9 @@ namespace Fury
                     t0 = t1;
                     t1 = temp;
                 }
-                // Only the nearer root is kept and it is not checked to be positive, so t is the
+                // Only the nearer root is kept, and only when it lies ahead of the start, so t is the
                 // fraction of the path where this mover would first touch.
-                if (t0 < t)
+                if (t0 > 0 && t0 < t)
                     t = t0;
 
             }

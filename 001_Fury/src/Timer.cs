@@ -72,9 +72,16 @@ namespace Fury
         /// </summary>
         internal static void Update()
         {
-            for (int i = 0; i < Timers.Count; i++)
+            // Callbacks may start, remove or clear timers, so the pass runs over a copy and skips
+            // the timers that an earlier callback removed.
+            Timer[] timers = Timers.ToArray();
+            for (int i = 0; i < timers.Length; i++)
             {
-                Timer t = Timers[i];
+                Timer t = timers[i];
+                if (!Timers.Contains(t))
+                {
+                    continue;
+                }
                 t.Delay -= Time.deltaTime;
                 if (t.Delay < 0)
                 {
@@ -91,12 +98,9 @@ namespace Fury
                     }
 
                     t.Duration -= Time.deltaTime;
-                    // Timer is a class, so this write-back stores the same reference again.
-                    Timers[i] = t;
                     if (t.Duration <= 0)
                     {
-                        // i-- keeps the loop index pointing at the next timer after removal.
-                        Timers.RemoveAt(i--);
+                        Timers.Remove(t);
                     }
                 }
             }

@@ -91,6 +91,7 @@ namespace Fury.Tests
 		{
 			Load();
 			Unit unit = Place("A", Scout, One, 0, 0);
+			Animator animator = unit.gameObject.AddComponent<Animator>();
 			RunUntilPlaying();
 			List<OrderTypes> orders = new List<OrderTypes>();
 			Manager.OnOrderGiven += delegate(Unit u, OrderTypes order) { orders.Add(order); };
@@ -98,10 +99,12 @@ namespace Fury.Tests
 			unit.Order(new Vector3(5, 0, 0));
 			Host.Frame();
 			Assert.Equal(UnitStates.MovingToPosition, unit.State);
+			Assert.Equal(AnimationStates.Move, animator.State);
 			Host.Run(1.5f);
 
 			Assert.Equal(5, unit.transform.position.x, 2);
 			Assert.Equal(UnitStates.Idle, unit.State);
+			Assert.Equal(AnimationStates.Idle, animator.State);
 			Assert.Equal(new[] { OrderTypes.ToPosition }, orders);
 		}
 

@@ -271,6 +271,14 @@ namespace Fury.Tests
 			Timer.Clear();
 			Host.Run(0.5f);
 			Assert.All(calls, delegate(string call) { Assert.Equal("tick", call); });
+
+			calls.Clear();
+			Timer self = null;
+			self = Timer.Start(0, 10, new Action<string>(delegate(string call) { calls.Add(call); Timer.Remove(self); }), "self");
+			Timer.Start(0, 10, callback, "next");
+			Host.Frame();
+			Host.Frame();
+			Assert.Equal(new[] { "self", "next", "next" }, calls);
 		}
 
 		[Fact]

@@ -219,7 +219,7 @@ namespace Fury.Behaviors
 			{
 				if(Animator != null)
 				{
-					Animator.ChangeState(AnimationStates.Move, 1, 0);
+					Animator.ChangeState(State == UnitStates.Idle ? AnimationStates.Idle : AnimationStates.Move, 1, 0);
 				}
 			}
 		}
@@ -353,7 +353,7 @@ namespace Fury.Behaviors
 			
 			if(Animator != null)
 			{
-				Animator.ChangeState(AnimationStates.Move, 11, 0.01f);
+				Animator.ChangeState(AnimationStates.Idle, 11, 0.01f);
 			}
 		}
 		
