@@ -28,7 +28,10 @@ public partial class ObjectRenderSorting : UnityEngine.MonoBehaviour
                 while (t_iterator.MoveNext())
                 {
                     t = (UnityEngine.Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(t_iterator.Current, typeof(UnityEngine.Transform));
-                    t.renderer.sharedMaterial.renderQueue = queue;
+                    if ((UnityEngine.Object)(t.renderer) && (bool)t.renderer.sharedMaterial)
+                    {
+                        t.renderer.sharedMaterial.renderQueue = queue;
+                    }
                     UnityRuntimeServices.Update(t_iterator, t);
                 }
             }

@@ -51,6 +51,7 @@ public class Triangles: MonoBehaviour {
 			
 		// sorry, need to create meshes		
 		int maxCountPerMesh = 21666;
+		Cleanup();
 		currentTris = totalWidth * totalHeight;		
 		// Each mesh holds at most 21666 triangles, which is 64,998 vertices, under the 65,535
 		// limit of 16-bit indices. For 1920x1080 there are 2,073,600 triangles, which gives 96

@@ -272,6 +272,7 @@ namespace Part.Tests
 
 			GameObject parent = new GameObject("Parent");
 			Material parentMaterial = Rendered(parent);
+			new GameObject("Bare child").transform.parent = parent.transform;
 			GameObject child = new GameObject("Child");
 			child.transform.parent = parent.transform;
 			GameObject grandchild = new GameObject("Grandchild");
@@ -306,11 +307,13 @@ namespace Part.Tests
 			Assert.Equal(new Vector2(66 / 300f, 72 / 100f), meshes[1].uv2[0]);
 			Assert.Equal(new Vector3(66 / 300f * 2 - 1, 72 / 100f * 2 - 1, 1), meshes[1].vertices[2]);
 			Assert.Same(meshes, Triangles.GetMeshes(100, 300));
+			Mesh[] resized = Triangles.GetMeshes(200, 100);
+			Assert.All(meshes, delegate(Mesh m) { Assert.True(m == null); });
 
 			Triangles.Cleanup();
 			Assert.Null(Triangles.meshes);
-			Assert.All(meshes, delegate(Mesh m) { Assert.True(m == null); });
-			Assert.NotSame(meshes, Triangles.GetMeshes(100, 300));
+			Assert.All(resized, delegate(Mesh m) { Assert.True(m == null); });
+			Assert.NotSame(resized, Triangles.GetMeshes(100, 300));
 			Triangles.Cleanup();
 		}
 	}
