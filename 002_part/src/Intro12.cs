@@ -14,7 +14,7 @@ public class Intro12 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator ChangeSceneAfterSeconds(object fSeconds, object sceScene)
     {
-        yield return new WaitForSeconds(System.Convert.ToSingle(RuntimeServices.UnboxSingle(fSeconds)));
+        yield return new WaitForSeconds(RuntimeServices.UnboxSingle(fSeconds));
         Application.LoadLevel("8");
     }
 
@@ -22,7 +22,7 @@ public class Intro12 : MonoBehaviour
     {
         // A zero wait still yields first, so the load runs on a later frame rather than inside
         // Awake.
-        StartCoroutine(ChangeSceneAfterSeconds(((float) 0), string.Empty));
+        StartCoroutine(ChangeSceneAfterSeconds(0f, string.Empty));
     }
 
     public virtual void Main()

@@ -14,7 +14,7 @@ public class Intro19 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator ChangeSceneAfterSeconds(object fSeconds, object sceScene)
     {
-        yield return new WaitForSeconds(System.Convert.ToSingle(RuntimeServices.UnboxSingle(fSeconds)));
+        yield return new WaitForSeconds(RuntimeServices.UnboxSingle(fSeconds));
         Application.LoadLevel("15");
     }
 
@@ -22,7 +22,7 @@ public class Intro19 : MonoBehaviour
     {
         // The scene loads two seconds after Awake. The target comes from the coroutine body, not
         // from the "15" passed here.
-        StartCoroutine(ChangeSceneAfterSeconds(((float) 2), "15"));
+        StartCoroutine(ChangeSceneAfterSeconds(2f, "15"));
     }
 
     public virtual void Main()

@@ -14,14 +14,14 @@ public class Intro5 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator ChangeSceneAfterSeconds(object fSeconds, object sceScene)
     {
-        yield return new WaitForSeconds(System.Convert.ToSingle(RuntimeServices.UnboxSingle(fSeconds)));
+        yield return new WaitForSeconds(RuntimeServices.UnboxSingle(fSeconds));
         Application.LoadLevel("1");
     }
 
     public virtual void Awake()
     {
         // The current scene stays on screen for one second before the load starts.
-        StartCoroutine(ChangeSceneAfterSeconds(((float) 1), string.Empty));
+        StartCoroutine(ChangeSceneAfterSeconds(1f, string.Empty));
     }
 
     public virtual void Main()
