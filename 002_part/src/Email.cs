@@ -36,7 +36,7 @@ public class Email : MonoBehaviour
         GUI.skin = MenuSkin;
         // Factor 0 pins the button to the left edge and 0.5 centres it vertically. On a 720-high
         // screen, y = (720-100)*0.5 = 310.
-        if (GUI.Button(new Rect((((Screen.width - Season_01Width)) * 0), (((Screen.height - Season_01Height)) * ((float) 0.5f)), Season_01Width, Season_01Height), Season_01))
+        if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0, (Screen.height - Season_01Height) * 0.5f, Season_01Width, Season_01Height), Season_01))
         {
             // The mailto link opens the user's mail client with the subject and body already
             // filled in.

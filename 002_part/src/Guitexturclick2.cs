@@ -36,13 +36,13 @@ public class Guitexturclick2 : MonoBehaviour
         GUI.skin = MenuSkin;
         // Horizontally centred, upper part of the screen. On a 1280x720 screen with 100-pixel
         // buttons, x = 590 and y = 620*0.3 = 186.
-        if (GUI.Button(new Rect((((Screen.width - Season_01Width)) * ((float) 0.5f)), (((Screen.height - Season_01Height)) * ((float) 0.3f)), Season_01Width, Season_01Height), Season_01))
+        if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0.5f, (Screen.height - Season_01Height) * 0.3f, Season_01Width, Season_01Height), Season_01))
         {
             Application.LoadLevel("Championship");
         }
         // Same centred column as the first button, lower down at y = 620*0.8 = 496 on a 720-high
         // screen.
-        if (GUI.Button(new Rect((((Screen.width - Season_02Width)) * ((float) 0.5f)), (((Screen.height - Season_02Height)) * ((float) 0.8f)), Season_02Width, Season_02Height), Season_02))
+        if (GUI.Button(new Rect((Screen.width - Season_02Width) * 0.5f, (Screen.height - Season_02Height) * 0.8f, Season_02Width, Season_02Height), Season_02))
         {
             Application.LoadLevel("FreeDriveMenue");
         }

@@ -115,51 +115,51 @@ public class Guitexturclick3 : MonoBehaviour
         // screen with 100-pixel buttons, x runs 354, 472, 590, 708, 826 and y is 62. Neighbouring
         // buttons are 118 apart, so they only stay clear of each other while a button is narrower
         // than 0.1 of the screen width minus its own width.
-        if (GUI.Button(new Rect((((Screen.width - Season_01Width)) * ((float) 0.3f)), (((Screen.height - Season_01Height)) * ((float) 0.1f)), Season_01Width, Season_01Height), Season_01))
+        if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0.3f, (Screen.height - Season_01Height) * 0.1f, Season_01Width, Season_01Height), Season_01))
         {
             Application.LoadLevel("1");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_02Width)) * ((float) 0.4f)), (((Screen.height - Season_02Height)) * ((float) 0.1f)), Season_02Width, Season_02Height), Season_02))
+        if (GUI.Button(new Rect((Screen.width - Season_02Width) * 0.4f, (Screen.height - Season_02Height) * 0.1f, Season_02Width, Season_02Height), Season_02))
         {
             Application.LoadLevel("2");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_03Width)) * ((float) 0.5f)), (((Screen.height - Season_03Height)) * ((float) 0.1f)), Season_03Width, Season_03Height), Season_03))
+        if (GUI.Button(new Rect((Screen.width - Season_03Width) * 0.5f, (Screen.height - Season_03Height) * 0.1f, Season_03Width, Season_03Height), Season_03))
         {
             Application.LoadLevel("3");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_04Width)) * ((float) 0.6f)), (((Screen.height - Season_04Height)) * ((float) 0.1f)), Season_04Width, Season_04Height), Season_04))
+        if (GUI.Button(new Rect((Screen.width - Season_04Width) * 0.6f, (Screen.height - Season_04Height) * 0.1f, Season_04Width, Season_04Height), Season_04))
         {
             Application.LoadLevel("4");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_05Width)) * ((float) 0.7f)), (((Screen.height - Season_05Height)) * ((float) 0.1f)), Season_05Width, Season_05Height), Season_05))
+        if (GUI.Button(new Rect((Screen.width - Season_05Width) * 0.7f, (Screen.height - Season_05Height) * 0.1f, Season_05Width, Season_05Height), Season_05))
         {
             Application.LoadLevel("5");
         }
         // Second row at 0.35, which gives y = 217 on a 720-high screen. It uses the same five
         // column factors, so buttons in this row line up under the first row when widths match.
-        if (GUI.Button(new Rect((((Screen.width - Season_06Width)) * ((float) 0.3f)), (((Screen.height - Season_06Height)) * ((float) 0.35f)), Season_06Width, Season_06Height), Season_06))
+        if (GUI.Button(new Rect((Screen.width - Season_06Width) * 0.3f, (Screen.height - Season_06Height) * 0.35f, Season_06Width, Season_06Height), Season_06))
         {
             Application.LoadLevel("6");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_07Width)) * ((float) 0.4f)), (((Screen.height - Season_07Height)) * ((float) 0.35f)), Season_07Width, Season_07Height), Season_07))
+        if (GUI.Button(new Rect((Screen.width - Season_07Width) * 0.4f, (Screen.height - Season_07Height) * 0.35f, Season_07Width, Season_07Height), Season_07))
         {
             Application.LoadLevel("7");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_08Width)) * ((float) 0.5f)), (((Screen.height - Season_08Height)) * ((float) 0.35f)), Season_08Width, Season_08Height), Season_08))
+        if (GUI.Button(new Rect((Screen.width - Season_08Width) * 0.5f, (Screen.height - Season_08Height) * 0.35f, Season_08Width, Season_08Height), Season_08))
         {
             Application.LoadLevel("8");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_09Width)) * ((float) 0.6f)), (((Screen.height - Season_09Height)) * ((float) 0.35f)), Season_09Width, Season_09Height), Season_09))
+        if (GUI.Button(new Rect((Screen.width - Season_09Width) * 0.6f, (Screen.height - Season_09Height) * 0.35f, Season_09Width, Season_09Height), Season_09))
         {
             Application.LoadLevel("9");
         }
-        if (GUI.Button(new Rect((((Screen.width - Season_10Width)) * ((float) 0.7f)), (((Screen.height - Season_10Height)) * ((float) 0.35f)), Season_10Width, Season_10Height), Season_10))
+        if (GUI.Button(new Rect((Screen.width - Season_10Width) * 0.7f, (Screen.height - Season_10Height) * 0.35f, Season_10Width, Season_10Height), Season_10))
         {
             Application.LoadLevel("10");
         }
         // Centred below both rows at 0.6, which gives y = 372 on a 720-high screen. Rows only keep
         // apart while the free height times 0.25 exceeds the button height.
-        if (GUI.Button(new Rect((((Screen.width - Season_11Width)) * ((float) 0.5f)), (((Screen.height - Season_11Height)) * ((float) 0.6f)), Season_11Width, Season_11Height), Season_11))
+        if (GUI.Button(new Rect((Screen.width - Season_11Width) * 0.5f, (Screen.height - Season_11Height) * 0.6f, Season_11Width, Season_11Height), Season_11))
         {
             Application.LoadLevel("Championship2");
         }

@@ -54,63 +54,63 @@ public partial class Guitexturclick4 : UnityEngine.MonoBehaviour
         // height.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0.3f, (UnityEngine.Screen.height - Season_01Height) * 0.1f, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             // Each scene name here must match a scene in the build settings.
             UnityEngine.Application.LoadLevel("11");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_02Width) * 0.4f, (UnityEngine.Screen.height - Season_02Height) * 0.1f, Season_02Width, Season_02Height),
-            ((UnityEngine.Texture)(Season_02))))
+            Season_02))
         {
             UnityEngine.Application.LoadLevel("12");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_03Width) * 0.5f, (UnityEngine.Screen.height - Season_03Height) * 0.1f, Season_03Width, Season_03Height),
-            ((UnityEngine.Texture)(Season_03))))
+            Season_03))
         {
             UnityEngine.Application.LoadLevel("13");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_04Width) * 0.6f, (UnityEngine.Screen.height - Season_04Height) * 0.1f, Season_04Width, Season_04Height),
-            ((UnityEngine.Texture)(Season_04))))
+            Season_04))
         {
             UnityEngine.Application.LoadLevel("14");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_05Width) * 0.7f, (UnityEngine.Screen.height - Season_05Height) * 0.1f, Season_05Width, Season_05Height),
-            ((UnityEngine.Texture)(Season_05))))
+            Season_05))
         {
             UnityEngine.Application.LoadLevel("15");
         }
         // Second row: seasons 6 to 10 repeat the same x factors at 0.35 of the free height.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_06Width) * 0.3f, (UnityEngine.Screen.height - Season_06Height) * 0.35f, Season_06Width, Season_06Height),
-            ((UnityEngine.Texture)(Season_06))))
+            Season_06))
         {
             UnityEngine.Application.LoadLevel("16");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_07Width) * 0.4f, (UnityEngine.Screen.height - Season_07Height) * 0.35f, Season_07Width, Season_07Height),
-            ((UnityEngine.Texture)(Season_07))))
+            Season_07))
         {
             UnityEngine.Application.LoadLevel("17");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_08Width) * 0.5f, (UnityEngine.Screen.height - Season_08Height) * 0.35f, Season_08Width, Season_08Height),
-            ((UnityEngine.Texture)(Season_08))))
+            Season_08))
         {
             UnityEngine.Application.LoadLevel("18");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_09Width) * 0.6f, (UnityEngine.Screen.height - Season_09Height) * 0.35f, Season_09Width, Season_09Height),
-            ((UnityEngine.Texture)(Season_09))))
+            Season_09))
         {
             UnityEngine.Application.LoadLevel("19");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_10Width) * 0.7f, (UnityEngine.Screen.height - Season_10Height) * 0.35f, Season_10Width, Season_10Height),
-            ((UnityEngine.Texture)(Season_10))))
+            Season_10))
         {
             UnityEngine.Application.LoadLevel("20");
         }
@@ -118,7 +118,7 @@ public partial class Guitexturclick4 : UnityEngine.MonoBehaviour
         // scene.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_11Width) * 0.5f, (UnityEngine.Screen.height - Season_11Height) * 0.6f, Season_11Width, Season_11Height),
-            ((UnityEngine.Texture)(Season_11))))
+            Season_11))
         {
             UnityEngine.Application.LoadLevel("Championship");
         }

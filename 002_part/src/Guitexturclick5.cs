@@ -22,19 +22,19 @@ public partial class Guitexturclick5 : UnityEngine.MonoBehaviour
         UnityEngine.GUI.skin = MenuSkin;
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0.3f, (UnityEngine.Screen.height - Season_01Height) * 0.1f, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             UnityEngine.Application.LoadLevel("Track1");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_02Width) * 0.3f, (UnityEngine.Screen.height - Season_02Height) * 0.5f, Season_02Width, Season_02Height),
-            ((UnityEngine.Texture)(Season_02))))
+            Season_02))
         {
             UnityEngine.Application.LoadLevel("Track2");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_03Width) * 0.3f, (UnityEngine.Screen.height - Season_03Height) * 0.9f, Season_03Width, Season_03Height),
-            ((UnityEngine.Texture)(Season_03))))
+            Season_03))
         {
             UnityEngine.Application.LoadLevel("Track3");
         }

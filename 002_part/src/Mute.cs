@@ -16,7 +16,7 @@ public partial class Mute : UnityEngine.MonoBehaviour
         // Factor 0 pins the button to the left edge, and it sits at 0.3 of the free height.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0, (UnityEngine.Screen.height - Season_01Height) * 0.3f, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             // This flips between 1 and 0 only when starting from those values; a volume of 0.3
             // becomes 0.7.

@@ -19,7 +19,7 @@ public partial class ObjectRenderSorting : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void SetRenderQueue()
     {
-        if (!((UnityEngine.Object)(this.renderer) && (bool)this.renderer.sharedMaterial && !applyToChildren))
+        if (!(this.renderer && this.renderer.sharedMaterial && !applyToChildren))
         {
             if (applyToChildren)
             {
@@ -28,7 +28,7 @@ public partial class ObjectRenderSorting : UnityEngine.MonoBehaviour
                 while (t_iterator.MoveNext())
                 {
                     t = (UnityEngine.Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(t_iterator.Current, typeof(UnityEngine.Transform));
-                    if ((UnityEngine.Object)(t.renderer) && (bool)t.renderer.sharedMaterial)
+                    if (t.renderer && t.renderer.sharedMaterial)
                     {
                         t.renderer.sharedMaterial.renderQueue = queue;
                     }

@@ -16,7 +16,7 @@ public partial class Settings : UnityEngine.MonoBehaviour
         // 0.15 of the free height.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0, (UnityEngine.Screen.height - Season_01Height) * 0.15f, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             UnityEngine.Application.LoadLevel("Settings");
         }

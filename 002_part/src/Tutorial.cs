@@ -17,13 +17,13 @@ public partial class Tutorial : UnityEngine.MonoBehaviour
         // height.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0.49f, (UnityEngine.Screen.height - Season_01Height) * 0.5f, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             UnityEngine.Application.LoadLevel("menutut");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_02Width) * 0.49f, (UnityEngine.Screen.height - Season_02Height) * 0.85f, Season_02Width, Season_02Height),
-            ((UnityEngine.Texture)(Season_02))))
+            Season_02))
         {
             UnityEngine.Application.LoadLevel("Gametut");
         }

@@ -20,7 +20,7 @@ public partial class Versioninfo1 : UnityEngine.MonoBehaviour
         // hides the whole version panel, which starts shown.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0, (UnityEngine.Screen.height - Season_01Height) * 0, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             doWindow0 = !doWindow0;
         }

@@ -16,13 +16,13 @@ public partial class Wintomenu : UnityEngine.MonoBehaviour
         // width 100, x = 59. They sit at 0.3 and 0.6 of the free height.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0.05f, (UnityEngine.Screen.height - Season_01Height) * 0.3f, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             UnityEngine.Application.LoadLevel("Menü");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_02Width) * 0.05f, (UnityEngine.Screen.height - Season_02Height) * 0.6f, Season_02Width, Season_02Height),
-            ((UnityEngine.Texture)(Season_02))))
+            Season_02))
         {
             UnityEngine.Application.LoadLevel("Settings");
         }

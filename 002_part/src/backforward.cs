@@ -16,7 +16,7 @@ public partial class backforward : UnityEngine.MonoBehaviour
         // in the top-right corner at any size.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 1, (UnityEngine.Screen.height - Season_01Height) * 0, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             UnityEngine.Application.LoadLevel("Menü");
         }

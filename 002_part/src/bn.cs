@@ -36,13 +36,13 @@ public class bn : MonoBehaviour
         GUI.skin = MenuSkin;
         // Bottom row, to the right. On a 1280x720 screen with 100-pixel buttons, x = 1180*0.65 =
         // 767 and y = 620*0.95 = 589.
-        if (GUI.Button(new Rect((((Screen.width - Season_01Width)) * ((float) 0.65f)), (((Screen.height - Season_01Height)) * ((float) 0.95f)), Season_01Width, Season_01Height), Season_01))
+        if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0.65f, (Screen.height - Season_01Height) * 0.95f, Season_01Width, Season_01Height), Season_01))
         {
             Application.LoadLevel("Settings");
         }
         // Application.Quit has no effect in the editor or in web players, so this button only
         // closes standalone builds.
-        if (GUI.Button(new Rect((((Screen.width - Season_02Width)) * ((float) 0.9f)), (((Screen.height - Season_02Height)) * ((float) 0.95f)), Season_02Width, Season_02Height), Season_02))
+        if (GUI.Button(new Rect((Screen.width - Season_02Width) * 0.9f, (Screen.height - Season_02Height) * 0.95f, Season_02Width, Season_02Height), Season_02))
         {
             Application.Quit();
         }

@@ -16,13 +16,13 @@ public partial class menuortut : UnityEngine.MonoBehaviour
         // left and right. With a 1280-pixel screen and width 100, x = 236 and 885.
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_01Width) * 0.2f, (UnityEngine.Screen.height - Season_01Height) * 0.5f, Season_01Width, Season_01Height),
-            ((UnityEngine.Texture)(Season_01))))
+            Season_01))
         {
             UnityEngine.Application.LoadLevel("Tutorial");
         }
         if (UnityEngine.GUI.Button(
             new UnityEngine.Rect((UnityEngine.Screen.width - Season_02Width) * 0.75f, (UnityEngine.Screen.height - Season_02Height) * 0.5f, Season_02Width, Season_02Height),
-            ((UnityEngine.Texture)(Season_02))))
+            Season_02))
         {
             UnityEngine.Application.LoadLevel("menü");
         }
