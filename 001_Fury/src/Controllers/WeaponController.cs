@@ -138,7 +138,7 @@ namespace Fury.Controllers
 						// The sign of the dot with right picks the turn direction. The step is
 						// capped at the remaining angle in radians so it does not overshoot.
 						var rotAmount = (float)System.Math.Sign(Vector3.Dot(Rotator.transform.right, vec));
-						Rotator.transform.RotateAroundLocal(Vector3.up, rotAmount*(float)System.Math.Min(angle*Mathf.PI/180.0f, Rotator.Speed*Time.deltaTime));
+						Rotator.transform.RotateAroundLocal(Vector3.up, rotAmount*System.Math.Min(angle*Mathf.PI/180.0f, Rotator.Speed*Time.deltaTime));
 						
 					}
 
